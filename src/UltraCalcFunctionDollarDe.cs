@@ -21,6 +21,7 @@ namespace Infragistics.Excel.CalcEngine
             // Same argument order and checks as dollarfr: a negative denominator gives #NUM!, one
             // that truncates to 0 gives #DIV/0!.
             var denominator = numberStack.Pop();
+            ExcelCalcValue value = numberStack.Pop();
             if (denominator.IsError)
                 return new ExcelCalcValue(denominator.ToErrorValue());
 
@@ -32,7 +33,6 @@ namespace Infragistics.Excel.CalcEngine
             if (n == 0)
                 return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Div));
 
-            ExcelCalcValue value = numberStack.Pop();
             if (value.IsError)
                 return new ExcelCalcValue(value.ToErrorValue());
 

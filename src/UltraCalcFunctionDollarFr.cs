@@ -22,6 +22,8 @@ namespace Infragistics.Excel.CalcEngine
             // The denominator is the last argument, so it is on top of the stack and is popped
             // before the value.
             var denominator = numberStack.Pop();
+            // The value is popped too before any early return, so no argument is left on the stack.
+            ExcelCalcValue value = numberStack.Pop();
             if (denominator.IsError)
                 return new ExcelCalcValue(denominator.ToErrorValue());
 
@@ -36,7 +38,6 @@ namespace Infragistics.Excel.CalcEngine
             if (n == 0)
                 return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Div));
 
-            ExcelCalcValue value = numberStack.Pop();
             if (value.IsError)
                 return new ExcelCalcValue(value.ToErrorValue());
 

@@ -9,10 +9,11 @@ internal static class Program
 {
 	private static int Main(string[] args)
 	{
-		BuiltInFunctionBase function = new UltraCalcFunctionFactory().GetFunction(args.Length > 0 ? args[0] : "");
+		string name = args.Length > 0 ? args[0] : "";
+		BuiltInFunctionBase function = new UltraCalcFunctionFactory().GetFunction(name);
 		if (function == null)
 		{
-			Console.Error.WriteLine("unknown function: " + (args.Length > 0 ? args[0] : ""));
+			Console.Error.WriteLine("unknown function: " + name);
 			return 1;
 		}
 

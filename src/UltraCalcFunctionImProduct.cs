@@ -74,7 +74,7 @@ namespace Infragistics.Excel.CalcEngine
 		{
 			get
 			{
-				return 2147483647;
+				return int.MaxValue;
 			}
 		}
 

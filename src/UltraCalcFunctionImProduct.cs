@@ -11,10 +11,9 @@ namespace Infragistics.Excel.CalcEngine
 			Array.Reverse(arguments);
 			UltraCalcFunctionComplex.ComplexNumber complexNumber = null;
 			string suffix = null;
-			ExcelCalcValue[] array = arguments;
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < arguments.Length; i++)
 			{
-				ExcelCalcValue excelCalcValue = array[i];
+				ExcelCalcValue excelCalcValue = arguments[i];
 				if (excelCalcValue.IsError)
 				{
 					return new ExcelCalcValue(excelCalcValue.ToErrorValue());
@@ -76,10 +75,6 @@ namespace Infragistics.Excel.CalcEngine
 			{
 				return int.MaxValue;
 			}
-		}
-
-		public UltraCalcFunctionImProduct()
-		{
 		}
 	}
 }

@@ -9,48 +9,48 @@ namespace Infragistics.Excel.CalcEngine
 			// Reversing sets which argument is met first: its error is the one returned, and its
 			// suffix fixes the one all others must use.
 			Array.Reverse(arguments);
-			UltraCalcFunctionComplex.ComplexNumber complexNumber = null;
+			UltraCalcFunctionComplex.ComplexNumber product = null;
 			string suffix = null;
 			for (int i = 0; i < arguments.Length; i++)
 			{
-				ExcelCalcValue excelCalcValue = arguments[i];
-				if (excelCalcValue.IsError)
+				ExcelCalcValue argument = arguments[i];
+				if (argument.IsError)
 				{
-					return new ExcelCalcValue(excelCalcValue.ToErrorValue());
+					return new ExcelCalcValue(argument.ToErrorValue());
 				}
-				UltraCalcFunctionComplex.ComplexNumber complexNumber2 = new UltraCalcFunctionComplex.ComplexNumber(excelCalcValue.ToString());
-				if (!complexNumber2.IsValid)
+				UltraCalcFunctionComplex.ComplexNumber number = new UltraCalcFunctionComplex.ComplexNumber(argument.ToString());
+				if (!number.IsValid)
 				{
 					return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
 				}
 				if (suffix == null)
 				{
-					suffix = complexNumber2.Suffix;
+					suffix = number.Suffix;
 				}
 				else
 				{
 					// Mixing i and j suffixes gives #NUM!, even when both values parse.
-					if (complexNumber2.Suffix != suffix)
+					if (number.Suffix != suffix)
 					{
 						return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
 					}
 				}
-				if (complexNumber == null)
+				if (product == null)
 				{
-					complexNumber = complexNumber2;
+					product = number;
 				}
 				else
 				{
-					complexNumber *= complexNumber2;
+					product *= number;
 				}
 			}
 			// The finished product is checked again, so an invalid result gives #NUM! instead of
 			// its text.
-			if (!complexNumber.IsValid)
+			if (!product.IsValid)
 			{
 				return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
 			}
-			return new ExcelCalcValue(complexNumber.ToString());
+			return new ExcelCalcValue(product.ToString());
 		}
 
 		public override string Name

@@ -9,48 +9,48 @@ namespace Infragistics.Excel.CalcEngine
 			// Reversing sets which argument is met first: its error is the one returned, and its
 			// suffix fixes the one all others must use.
 			Array.Reverse(arguments);
-			UltraCalcFunctionComplex.ComplexNumber complexNumber = null;
+			UltraCalcFunctionComplex.ComplexNumber sum = null;
 			string suffix = null;
 			for (int i = 0; i < arguments.Length; i++)
 			{
-				ExcelCalcValue excelCalcValue = arguments[i];
-				if (excelCalcValue.IsError)
+				ExcelCalcValue argument = arguments[i];
+				if (argument.IsError)
 				{
-					return new ExcelCalcValue(excelCalcValue.ToErrorValue());
+					return new ExcelCalcValue(argument.ToErrorValue());
 				}
-				UltraCalcFunctionComplex.ComplexNumber complexNumber2 = new UltraCalcFunctionComplex.ComplexNumber(excelCalcValue.ToString());
-				if (!complexNumber2.IsValid)
+				UltraCalcFunctionComplex.ComplexNumber number = new UltraCalcFunctionComplex.ComplexNumber(argument.ToString());
+				if (!number.IsValid)
 				{
 					return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
 				}
 				if (suffix == null)
 				{
-					suffix = complexNumber2.Suffix;
+					suffix = number.Suffix;
 				}
 				else
 				{
-					if (complexNumber2.Suffix != suffix)
+					if (number.Suffix != suffix)
 					{
 						return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
 					}
 				}
-				if (complexNumber == null)
+				if (sum == null)
 				{
 					// The first value starts the sum, so no separate zero value with a suffix is
 					// needed.
-					complexNumber = complexNumber2;
+					sum = number;
 				}
 				else
 				{
-					complexNumber += complexNumber2;
+					sum += number;
 				}
 			}
 			// The finished sum is checked again; an invalid result gives #NUM! rather than text.
-			if (!complexNumber.IsValid)
+			if (!sum.IsValid)
 			{
 				return new ExcelCalcValue(new ExcelCalcErrorValue(ExcelCalcErrorCode.Num));
 			}
-			return new ExcelCalcValue(complexNumber.ToString());
+			return new ExcelCalcValue(sum.ToString());
 		}
 
 		public override string Name

@@ -44,14 +44,14 @@ namespace Infragistics.Excel.CalcEngine
             double val = value.ToDouble();
 
             // Split value into a whole portion and a fraction
-            double Intpart = CalcManagerUtilities.MathTruncate(val);
-            double fracPart = val - Intpart;
+            double intPart = CalcManagerUtilities.MathTruncate(val);
+            double fracPart = val - intPart;
             // Example with n = 16: 1.125 gives 0.125 * 16 = 2, then 2 / 100 = 0.02, so the result
             // is 1.02.
             fracPart *= n;
             double nBase = CalculateBase(n);
             fracPart /= nBase;
-            val = Intpart + fracPart;
+            val = intPart + fracPart;
             return new ExcelCalcValue(val);
         }
 

@@ -1,9 +1,3 @@
-#region Using directives
-
-using System.Runtime.CompilerServices;
-
-#endregion // Using directives
-
 namespace Infragistics.Excel.CalcEngine
 {
     #region UltraCalcFunctionDollarDe (dollarde)
